@@ -132,3 +132,17 @@ public class CameraControl : MonoBehaviour
 		camera_view.target = target;
 	}
 }
+
+
+/// <summary>
+/// The attribute lets the Inspector edit the views.
+/// </summary>
+[System.Serializable]
+/// <summary>
+/// Height and distance of the follow camera for one vehicle
+/// </summary>
+public class PlayerCameraView
+{
+	public float height;							/* camera height above the vehicle */
+	public float distance;							/* camera distance behind the vehicle */
+}

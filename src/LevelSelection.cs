@@ -66,7 +66,7 @@ public class LevelSelection : MonoBehaviour {
 			}
 			if(i != level_range)
 			{
-				level[i].transform.GetComponent<Image>().sprite = unpressed_level[current_level];
+				level[i].transform.GetComponent<Image>().sprite = unpressed_level[i];
 			}
 		}
 	}
