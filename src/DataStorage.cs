@@ -39,10 +39,10 @@ public class DataStorage : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	
 
-		// Runs on every launch, so saved volumes go back to 0.5 each time the first instance
-		// wakes.
-		SoundVolume (0.5f);										/* setting default sound volume        */
-		MusicVolume (0.5f);										/* setting default music volume        */
+		// Runs on every launch, so saved volumes are kept and 0.5 is given only when none is
+		// saved.
+		SoundVolume (PlayerPrefs.GetFloat ("Sound", 0.5f));		/* setting saved or default sound volume */
+		MusicVolume (PlayerPrefs.GetFloat ("Music", 0.5f));		/* setting saved or default music volume */
 
 		// The flag is set before the grant, so the starting cash is given only once per install.
 		if (PlayerPrefs.GetInt("InitialCash") != 1) {

@@ -16,8 +16,8 @@ public class LoadingCrops : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) 
 	{
-		// Throws if the collider has no parent, before the tag is checked.
-		Debug.Log (other.transform.parent.tag);
+		// Logs the parent's tag only where there is one, so the tag check always runs.
+		if (other.transform.parent != null) Debug.Log (other.transform.parent.tag);
 		if (other.tag == "LoadCrops") {			
 			loading_crops_btn.SetActive(true);
 		}

@@ -25,11 +25,11 @@ public class Parking : MonoBehaviour {
 	{
 		Debug.Log(other.tag);
 		// The vehicle counts as parked only when its speed is under 5 either way.
-		if (vc.speed < 5 && vc.speed > -5) {
+		if (enabled && vc.speed < 5 && vc.speed > -5) {
 			if (other.tag == "Seeds" || other.tag == "PlayerBody") {
 				Debug.Log(other.tag + "    ");
-					// Destroying the zone in the same call means the task runs only once, even
-					// though OnTriggerStay repeats.
+					// The zone is disabled in the same call and goes at the end of the frame, so
+					// the task runs only once, even though OnTriggerStay repeats before then.
 					task_handling.TaskExecute(parking);	/* if the player or task vehicle reaches
 															 *  the parking location earns some coins */
 				if (next_parking != null) {
@@ -39,6 +39,7 @@ public class Parking : MonoBehaviour {
 				else DataStorage.instance.level_complete = true;		/* if next parking location 
 																		 * is null it means that task
 																		 * is completed               */
+				enabled = false;							/* runs no task again before it goes       */
 				Destroy(transform.gameObject);				/* destroys the current parking           */
 			}
 		}

@@ -414,7 +414,7 @@ public static class Application {
 public static class PlayerPrefs {
 	static Dictionary<string, object> prefs = new Dictionary<string, object> ();
 	public static int GetInt (string key) { return prefs.TryGetValue (key, out var v) && v is int i ? i : 0; }
-	public static float GetFloat (string key) { return prefs.TryGetValue (key, out var v) && v is float f ? f : 0; }
+	public static float GetFloat (string key, float unset = 0) { return prefs.TryGetValue (key, out var v) && v is float f ? f : unset; }
 	public static void SetInt (string key, int value) { prefs[key] = value; }
 	public static void SetFloat (string key, float value) { prefs[key] = value; }
 	public static void DeleteAll () { prefs.Clear (); }

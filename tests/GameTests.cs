@@ -215,7 +215,10 @@ public class GameTests {
 		Enter (0);
 		Play ("EventHandling ControlsHandling ObjectiveOk", "input Vertical 1", "wait 1", "Plough OnTriggerStay PlayerBody");
 		Assert.True (Shown ("Plough") && !Shown ("Delivery") && !Data.is_plough);
-		Play ("input Vertical -1", "wait 1", "Plough OnTriggerStay PlayerBody", "wait 0.1");
+		Play ("input Vertical -1", "wait 1");
+		// Two physics steps in one frame, before the zone's destroy: the task runs once.
+		Engine.Frame (() => { for (int i = 0; i < 2; i++) O ("Plough").SendMessage ("OnTriggerStay", C<Collider> ("PlayerBody")); });
+		Play ("wait 0.1");
 		Assert.True (Data.is_plough && Shown ("FadeIn") && Shown ("Delivery"));
 		Assert.Equal ((Where ("View1"), "600"), (Where ("MainCamera"), C<Text> ("CashText").text));
 		AssertFaces ("Arrow", "Delivery");
