@@ -28,7 +28,7 @@ public class DataStorage : MonoBehaviour
 	{
 		Debug.Log ("Data Storage");
 		// Keeps only one instance across scene loads; a second copy destroys itself before it can
-		// reset volumes.
+		// set volumes again.
 		if (instance != null && instance != this) 
 		{
 			Debug.Log("Destroy duplicate instance");
