@@ -45,7 +45,7 @@ public class CameraControl : MonoBehaviour
 		camera_view.ViewChange (2);
 		camera_view.smoothFollowSettings.height = h;
 		camera_view.smoothFollowSettings.distance = d;
-		camera_view.target = player_view_angle.transform.GetChild(0).transform;
+		camera_view.target = player_view_angle.transform.GetChild(0);
 	}
 
 
@@ -73,7 +73,7 @@ public class CameraControl : MonoBehaviour
 		// instead of only switching target.
 		if (index != 0) {
 			camera_view.ViewChange (1);
-			camera_view.target = player_view_angle.transform.GetChild(index).transform;
+			camera_view.target = player_view_angle.transform.GetChild(index);
 		} else {
 			SetCamera();
 		}
@@ -86,7 +86,7 @@ public class CameraControl : MonoBehaviour
 	public void FixedtaskView(int value){
 		// The value argument is ignored; the view is always fixed on child 1.
 		camera_view.ViewChange (1);
-		camera_view.target = player_view_angle.transform.GetChild(1).transform;
+		camera_view.target = player_view_angle.transform.GetChild(1);
 	}
 
 	/// <summary>
@@ -96,7 +96,7 @@ public class CameraControl : MonoBehaviour
 	public void TaskView(int value){
 		// The follow controller is turned off so it does not fight the manual glide in UpdateView.
 		camera_view.enabled = false;
-		target = player_view_angle.transform.GetChild(value).transform;
+		target = player_view_angle.transform.GetChild(value);
 		// Runs every 0.01 s until the camera is within 0.005 units of the target.
 		InvokeRepeating("UpdateView",0f,0.01f);
 	}
@@ -114,11 +114,11 @@ public class CameraControl : MonoBehaviour
 
 	void UpdateView(){
 		// Each tick moves 1% of the remaining gap, so the approach slows down the nearer it gets.
-		camera.transform.position = new Vector3(Mathf.Lerp(camera.transform.position.x,target.transform.position.x,0.01f),
-		                                        Mathf.Lerp(camera.transform.position.y,target.transform.position.y,0.01f),
-		                                        Mathf.Lerp(camera.transform.position.z,target.transform.position.z,0.01f));
-		camera.transform.rotation = Quaternion.Lerp(camera.transform.rotation,target.transform.rotation,0.01f);
-		float dist = Vector3.Distance(camera.transform.position, target.transform.position);
+		camera.transform.position = new Vector3(Mathf.Lerp(camera.transform.position.x,target.position.x,0.01f),
+		                                        Mathf.Lerp(camera.transform.position.y,target.position.y,0.01f),
+		                                        Mathf.Lerp(camera.transform.position.z,target.position.z,0.01f));
+		camera.transform.rotation = Quaternion.Lerp(camera.transform.rotation,target.rotation,0.01f);
+		float dist = Vector3.Distance(camera.transform.position, target.position);
 		if(dist < 0.005){
 			CancelInvoke("UpdateView");
 			// Control goes back to the follow controller, now aimed at the task target.

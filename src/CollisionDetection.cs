@@ -22,7 +22,7 @@ public class CollisionDetection : MonoBehaviour {
 		total = fields[DataStorage.instance.current_mode].transform.childCount - 20f;
 		   progress_bar = GameObject.Find("EventHandling").GetComponent<ProgressBar>();
 		// Particle systems sit under the parent's first child, one per mode, in mode order.
-		particles = base.transform.parent.GetChild (0).GetChild
+		particles = transform.parent.GetChild (0).GetChild
 			                               (DataStorage.instance.current_mode).gameObject;
 	}
 

@@ -31,7 +31,7 @@ public class JeepFunctionality : MonoBehaviour {
 						current_parking[1].SetActive(true);
 		}
 		camera_view = GetComponent<CameraControl>();
-		scripts_handling = GameObject.Find("EventHandling").gameObject;
+		scripts_handling = GameObject.Find("EventHandling");
 	}
 
 

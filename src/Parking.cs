@@ -40,7 +40,7 @@ public class Parking : MonoBehaviour {
 																		 * is null it means that task
 																		 * is completed               */
 				enabled = false;							/* runs no task again before it goes       */
-				Destroy(transform.gameObject);				/* destroys the current parking           */
+				Destroy(gameObject);						/* destroys the current parking           */
 			}
 		}
 	}
