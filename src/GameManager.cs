@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour {
 	{
 		// Stored cash is in thousands; 1.5 shows as 1500.
 		float total_cash = DataStorage.instance.Cash() * 1000 ;		/* obtians cash from data storage * 1000 */
-		game_cash[index].text = string.Empty + total_cash;			
+		game_cash[index].text = total_cash.ToString ();			
 																	/* displays to the respective panel */
 	}
 	#endregion

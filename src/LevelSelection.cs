@@ -37,8 +37,7 @@ public class LevelSelection : MonoBehaviour {
 		LevelUpdate ();
 	
 		// Each level tile is 300 units wide; level 0 puts the panel at 2670 and level 3 at 1770.
-		float temp = 2670 - current_level * 300 ;
-		panel.transform.localPosition = new Vector3(temp,-45,0);		/* moving scrolls to current level */
+		panel.transform.localPosition = new Vector3(2670 - current_level * 300,-45,0);		/* moving scrolls to current level */
 
 
 
