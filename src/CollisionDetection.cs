@@ -13,7 +13,7 @@ public class CollisionDetection : MonoBehaviour {
 	int count;						/* variable to store arms collision count */
 	float total;					/* variable to store total arms */
 	GameObject particles;			/* variable to store the current particle system reference */
-	bool check;						/* variable to check the particle system is active */
+	bool particles_active;			/* true while the particle system is active */
 
 	void Start () 
 	{
@@ -67,11 +67,11 @@ public class CollisionDetection : MonoBehaviour {
 	IEnumerator wait(){
 		// While one timer is running, new calls return at once, so particles hide 2 s after the
 		// first hit of a burst.
-		if (!check) {
-			check = true;
+		if (!particles_active) {
+			particles_active = true;
 			yield return new WaitForSeconds (2.0f);
 			particles.SetActive (false);
-			check = false;
+			particles_active = false;
 		}
 	}
 

@@ -73,8 +73,8 @@ public class DataStorage : MonoBehaviour
 	/// <summary>
 	/// Handles the Sound of the game
 	/// </summary>
-	public void SoundVolume(float temp){
-		PlayerPrefs.SetFloat ("Sound", temp);
+	public void SoundVolume(float volume){
+		PlayerPrefs.SetFloat ("Sound", volume);
 	}
 
 	public float SoundVolume(){
@@ -85,8 +85,8 @@ public class DataStorage : MonoBehaviour
 	/// <summary>
 	/// Handles the music of the game
 	/// </summary>
-	public void MusicVolume(float temp){
-		PlayerPrefs.SetFloat ("Music", temp);
+	public void MusicVolume(float volume){
+		PlayerPrefs.SetFloat ("Music", volume);
 	}
 
 	public float MusicVolume(){

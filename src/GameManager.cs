@@ -35,7 +35,7 @@ public class GameManager : MonoBehaviour {
 	TimeSystem time_system;								/* reference to Time system              */
 	int index;											/* variable that holds the index of the text */
 	bool time_up;										/* boolean to detect the timer end       */
-	bool check;											/* boolean to detect the activation of the fuel bar */
+	bool fuel_bar_shown;								/* boolean to detect the activation of the fuel bar */
 	
 	void Awake()
 	{
@@ -128,11 +128,11 @@ public class GameManager : MonoBehaviour {
 	public void FuelBar(){
 		// Toggles, so it runs in pairs: the first call shows the bar for 3 s, and the Invoked call
 		// hides it.
-		check = !check;												
-		fuel_bar.SetActive (check);									/* deactivate/activate the respective panel*/
-		VehicleControls (!check);
+		fuel_bar_shown = !fuel_bar_shown;												
+		fuel_bar.SetActive (fuel_bar_shown);						/* deactivate/activate the respective panel*/
+		VehicleControls (!fuel_bar_shown);
 
-		if (check) {	
+		if (fuel_bar_shown) {	
 			Invoke ("FuelBar", 3.0f);								/* invoke this method again 
 			 														 * after 3 seconds to hide the panel */
 			vehicle_control.StopInput (1);							/* disable player inputs                  */

@@ -16,15 +16,15 @@ public class JeepFunctionality : MonoBehaviour {
 	public GameObject next_parking;								/* referance to next_parking             */
 
 	int count;													/* cattle quantity count                 */
-	bool check;													/* boolean check                         */
+	bool walk_started;											/* true once the animals set off         */
 	CameraControl camera_view;									/* camera view controller                */
 	GameObject scripts_handling;								/* common scripts referance container    */
-	int temp;													/* holds the current mode                */
+	int mode;													/* holds the current mode                */
 	void Start () 
 	{
-		// The parking pick and temp are set only on level 8; on other levels temp stays 0.
+		// The parking pick and mode are set only on level 8; on other levels mode stays 0.
 		if (DataStorage.instance.current_level == 8) {
-			temp = DataStorage.instance.current_mode;
+			mode = DataStorage.instance.current_mode;
 				 if(DataStorage.instance.AnimalRanch() != 1)
 						current_parking[0].SetActive(true);
 				 else 
@@ -41,7 +41,7 @@ public class JeepFunctionality : MonoBehaviour {
 	/// </summary>
 	public void OpenDoor(){
 
-		cattles [temp].SetActive (true);
+		cattles [mode].SetActive (true);
 		// Costs 2 in thousands of stored cash (2000 shown), and nothing checks the balance first.
 		DataStorage.instance.Cash (DataStorage.instance.Cash () - 2.0f);
 		GetComponent<GameManager> ().CashUpdate (0);
@@ -70,26 +70,26 @@ public class JeepFunctionality : MonoBehaviour {
 	/// </summary>
 	public void MoveAnimal() {
 		// Count() will tick this down once per animal that arrives.
-		count = cattles [temp].transform.childCount;
+		count = cattles [mode].transform.childCount;
 
 		// Calls alternate: the first starts the walk, the second re-parents the animals and hands
 		// back control.
-		if (!check) {
-			for (int i = 0; i < cattles [temp].transform.childCount; i++) {
-				cattles [temp].transform.GetChild (i).GetComponent<AnimalsMove>().MoveAnimal ();
+		if (!walk_started) {
+			for (int i = 0; i < cattles [mode].transform.childCount; i++) {
+				cattles [mode].transform.GetChild (i).GetComponent<AnimalsMove>().MoveAnimal ();
 			}
 		}
-		if (check) {
+		if (walk_started) {
 			// Goes backwards because ParentChange may remove the child from this list.
-			for (int i = cattles [temp].transform.childCount - 1; i >= 0; i--) {
-				cattles [temp].transform.GetChild (i).GetComponent<AnimalsMove> ().ParentChange ();
+			for (int i = cattles [mode].transform.childCount - 1; i >= 0; i--) {
+				cattles [mode].transform.GetChild (i).GetComponent<AnimalsMove> ().ParentChange ();
 			}
 			scripts_handling.GetComponent<VehicleControl>().StopInput (0);
 			scripts_handling.GetComponent<GameManager>().VehicleControls(true);
 			next_parking.SetActive(true);
 			GetComponent<ParkingTarget>().SetTarget();
 		}
-		check = !check;
+		walk_started = !walk_started;
 	}
 
 	/// <summary>
